@@ -19,7 +19,7 @@ namespace App_Kolejki_Selronix.Services
 
         public SqliteService()
         {
-            var folder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            var folder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.DoNotVerify);
 
             // Opening the connection fails if the folder does not exist, so it is created first;
             // this does nothing if it already exists.
